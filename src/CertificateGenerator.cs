@@ -675,7 +675,7 @@ namespace CrimpConnect
                         worksheet.Cells[4, 0].Value = "Número de serie: ";
                     else
                         worksheet.Cells[4, 0].Value = "Serial number: ";
-                    worksheet.Cells[4, 1].Value = history.toolVersion;
+                    worksheet.Cells[4, 1].Value = history.toolID;
 
                     if (CrimpConnect.Properties.Settings.Default.language.Contains("fr"))
                         worksheet.Cells[5, 0].Value = "Version: ";
@@ -687,7 +687,7 @@ namespace CrimpConnect
                         worksheet.Cells[5, 0].Value = "Version: ";
                     else
                         worksheet.Cells[5, 0].Value = "Version: ";
-                    worksheet.Cells[5, 1].Value = history.toolID;
+                    worksheet.Cells[5, 1].Value = history.toolVersion;
 
                     if (CrimpConnect.Properties.Settings.Default.language.Contains("fr"))
                         worksheet.Cells[6, 0].Value = "Cycles de l'outil: ";

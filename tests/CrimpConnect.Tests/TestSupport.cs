@@ -16,18 +16,23 @@ namespace CrimpConnect.Tests
 {
     /// <summary>
     /// Answers, in order, the modal dialogs that the code under test opens, from a timer that ticks
-    /// in their message loops. Each step gets the topmost form and says whether it handled it.
+    /// in their message loops. A step matches the topmost form; its action runs right after the tick,
+    /// so that it may open a dialog in its turn.
     /// </summary>
     internal sealed class Modal : IDisposable
     {
-        private readonly Queue<Func<Form, bool>> steps;
+        private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private DateTime since = DateTime.Now;
+        private Form handled;
         public readonly List<string> Messages = new List<string>();
 
-        public Modal(params Func<Form, bool>[] steps)
+        public Modal(params object[] steps)
         {
-            this.steps = new Queue<Func<Form, bool>>(steps);
+            foreach (KeyValuePair<Func<Form, bool>, Action<Form>> step in steps)
+            {
+                this.steps.Enqueue(step);
+            }
             timer.Interval = 100;
             timer.Tick += OnTick;
             timer.Start();
@@ -36,14 +41,22 @@ namespace CrimpConnect.Tests
         private void OnTick(object sender, EventArgs e)
         {
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.MdiParent == null);
-            if (top != null && steps.Count > 0 && steps.Peek()(top))
+            Console.WriteLine("TICK " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible + ":" + f.Modal)));
+            if (top == null || top == handled || !top.Modal && !(top is MainApplicationForm))
             {
-                steps.Dequeue();
                 since = DateTime.Now;
+                return;
             }
-            else if (top == null || !top.Modal)
+            if (steps.Count > 0 && steps.Peek().Key(top))
             {
+                Action<Form> act = steps.Dequeue().Value;
+                if (top.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add(MessageText(top));
+                }
+                handled = top;
                 since = DateTime.Now;
+                top.BeginInvoke(new MethodInvoker(() => act(top)));
             }
             else if ((DateTime.Now - since).TotalSeconds > 10)
             {
@@ -53,53 +66,31 @@ namespace CrimpConnect.Tests
             }
         }
 
-        public static string MessageText(Form form)
+        private static string MessageText(Form form)
         {
             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             return text == null ? form.Text : (string)text.GetValue(form);
         }
 
         /// <summary>A message box, its text kept in Messages, closed with the answer.</summary>
-        public Func<Form, bool> Message(DialogResult answer)
+        public static object Message(DialogResult answer)
         {
-            return form =>
-            {
-                if (form.GetType().Name != "MessageBoxForm")
-                {
-                    return false;
-                }
-                Messages.Add(MessageText(form));
-                form.DialogResult = answer;
-                return true;
-            };
+            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = answer);
         }
 
-        public static Func<Form, bool> Dialog<T>(Action<T> act) where T : Form
+        public static object Dialog<T>(Action<T> act) where T : Form
         {
-            return form =>
-            {
-                if (!(form is T))
-                {
-                    return false;
-                }
-                act((T)form);
-                return true;
-            };
+            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form is T, form => act((T)form));
         }
 
         /// <summary>The save dialog: the file name typed, then Save.</summary>
-        public static Func<Form, bool> SaveAs(string path)
+        public static object SaveAs(string path)
         {
-            return form =>
+            return new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form.GetType().Name == "DialogForm", form =>
             {
-                if (form.GetType().Name != "DialogForm")
-                {
-                    return false;
-                }
                 form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                return true;
-            };
+            });
         }
 
         public void Dispose()
@@ -156,6 +147,7 @@ namespace CrimpConnect.Tests
         /// <summary>Plugs the tool with the given cycles and resets the program's settings and files.</summary>
         public static void Plug(string name = "DCE300", string cycles = Cycles, int worksites = 0)
         {
+            EndLog();
             Environment.SetEnvironmentVariable("TOOL_STANDIN", ToolFile);
             File.WriteAllText(ToolFile, "name=" + name + "\nversion=1.2\nserial=SN0042\ncycles=1520\nworksites=" + worksites + "\n" + cycles);
             Properties.Settings.Default.language = "en";
@@ -163,6 +155,13 @@ namespace CrimpConnect.Tests
             Properties.Settings.Default.historyPath = Dir + @"\History.xml";
             Properties.Settings.Default.parameterPath = Dir + @"\Settings.xml";
             File.WriteAllText(Path.Combine(Dir, "History.xml"), "<ArrayOfHistoryRecordClass />");
+        }
+
+        /// <summary>Logger.log throws once its file is left closed by a main window: start afresh.</summary>
+        public static void EndLog()
+        {
+            Logger.Close();
+            File.Delete("logfile.txt");
         }
 
         public static int FreePort()
