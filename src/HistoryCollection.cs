@@ -90,7 +90,7 @@ namespace CrimpConnect
                 return x;
             }
             else
-                return null;
+                return new HistoryCollection();
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace CrimpConnect
                 return x;
             }
             else
-                return null;
+                return new HistoryCollection();
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace CrimpConnect
                 return x;
             }
             else
-                return null;
+                return new HistoryCollection();
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace CrimpConnect
                 return x;
             }
             else
-                return null;
+                return new HistoryCollection();
         }
 
 

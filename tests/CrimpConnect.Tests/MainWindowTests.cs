@@ -25,17 +25,15 @@ namespace CrimpConnect.Tests
             {
                 try
                 {
-                    using (new Modal(Modal.Dialog<MainApplicationForm>(f =>
-                    {
-                        child = f.MdiChildren.Single();
-                        state = child.WindowState;
-                        strip = UI.Find<ToolStrip>(f, "toolStrip").BackColor;
-                        f.Close();
-                    })))
-                    {
-                        Type program = typeof(MainApplicationForm).Assembly.GetType("CrimpConnect.Program");
-                        program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
-                    }
+                    Type program = typeof(MainApplicationForm).Assembly.GetType("CrimpConnect.Program");
+                    Modal.Run(() => program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] }),
+                        Modal.Dialog<MainApplicationForm>(f =>
+                        {
+                            child = f.MdiChildren.Single();
+                            state = child.WindowState;
+                            strip = UI.Find<ToolStrip>(f, "toolStrip").BackColor;
+                            f.Close();
+                        }));
                 }
                 catch (Exception e)
                 {
@@ -65,14 +63,13 @@ namespace CrimpConnect.Tests
         {
             Env.Plug();
             string text = null;
-            using (MainApplicationForm main = new MainApplicationForm())
-            using (new Modal(Modal.Dialog<AboutBoxForm>(f =>
+            using (MainApplicationForm main = Env.Start())
             {
-                text = UI.Find<Label>(f, "labelProductName").Text + " " + UI.Find<Label>(f, "labelVersion").Text;
-                UI.Click(f, "okButton");
-            })))
-            {
-                Menu(main, "toolStripButton1");
+                Modal.Run(() => Menu(main, "toolStripButton1"), Modal.Dialog<AboutBoxForm>(f =>
+                {
+                    text = UI.Find<Label>(f, "labelProductName").Text + " " + UI.Find<Label>(f, "labelVersion").Text;
+                    UI.Click(f, "okButton");
+                }));
             }
             Env.EndLog();
             Assert.Equal("CrimpConnect Version " + typeof(AboutBoxForm).Assembly.GetName().Version, text);
@@ -84,16 +81,15 @@ namespace CrimpConnect.Tests
             Env.Plug();
             object shown = null;
             Modal modal;
-            using (MainApplicationForm main = new MainApplicationForm())
-            using (modal = new Modal(Modal.Dialog<LanguageSelector>(f =>
+            using (MainApplicationForm main = Env.Start())
             {
-                ListBox list = UI.Find<ListBox>(f, "listBox1");
-                shown = list.SelectedItem;
-                list.SelectedItem = "Deutsch";
-                UI.Click(f, "button1");
-            }), Modal.Message(DialogResult.OK)))
-            {
-                Menu(main, "langageToolStripMenuItem");
+                modal = Modal.Run(() => Menu(main, "langageToolStripMenuItem"), Modal.Dialog<LanguageSelector>(f =>
+                {
+                    ListBox list = UI.Find<ListBox>(f, "listBox1");
+                    shown = list.SelectedItem;
+                    list.SelectedItem = "Deutsch";
+                    UI.Click(f, "button1");
+                }), Modal.Message(DialogResult.OK));
             }
             Env.EndLog();
             Assert.Equal("English", shown);
@@ -107,26 +103,20 @@ namespace CrimpConnect.Tests
             Env.Plug();
             Properties.Settings.Default.proxyUse = false;
             string shown = null;
-            using (MainApplicationForm main = new MainApplicationForm())
+            using (MainApplicationForm main = Env.Start())
             {
-                using (new Modal(Modal.Dialog<SqlNetOptionsForm>(f =>
+                Modal.Run(() => Menu(main, "connectionToolStripMenuItem"), Modal.Dialog<SqlNetOptionsForm>(f =>
                 {
                     UI.Find<CheckBox>(f, "proxyUse").Checked = true;
                     UI.Find<CheckBox>(f, "proxyDefault").Checked = false;
                     UI.Find<TextBox>(f, "proxyAddress").Text = "http://127.0.0.1:3128";
                     UI.Click(f, "button1");
-                })))
-                {
-                    Menu(main, "connectionToolStripMenuItem");
-                }
-                using (new Modal(Modal.Dialog<SqlNetOptionsForm>(f =>
+                }));
+                Modal.Run(() => Menu(main, "connectionToolStripMenuItem"), Modal.Dialog<SqlNetOptionsForm>(f =>
                 {
                     shown = UI.Find<TextBox>(f, "proxyAddress").Text + " " + UI.Find<CheckBox>(f, "proxyUse").Checked;
                     UI.Click(f, "button2");
-                })))
-                {
-                    Menu(main, "connectionToolStripMenuItem");
-                }
+                }));
                 SqlNetOptions handed = ((DeviceForm)main.MdiChildren.Single()).netOptions;
                 Assert.True(handed.proxyUse);
                 Assert.False(handed.proxyDefault);

@@ -19,7 +19,7 @@ namespace CrimpConnect.Tests
     /// in their message loops. A step matches the topmost form; its action runs right after the tick,
     /// so that it may open a dialog in its turn.
     /// </summary>
-    internal sealed class Modal : IDisposable
+    internal sealed class Modal
     {
         private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -27,7 +27,7 @@ namespace CrimpConnect.Tests
         private Form handled;
         public readonly List<string> Messages = new List<string>();
 
-        public Modal(params object[] steps)
+        private Modal(object[] steps)
         {
             foreach (KeyValuePair<Func<Form, bool>, Action<Form>> step in steps)
             {
@@ -41,7 +41,6 @@ namespace CrimpConnect.Tests
         private void OnTick(object sender, EventArgs e)
         {
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.MdiParent == null);
-            Console.WriteLine("TICK " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible + ":" + f.Modal)));
             if (top == null || top == handled || !top.Modal && !(top is MainApplicationForm))
             {
                 since = DateTime.Now;
@@ -56,7 +55,17 @@ namespace CrimpConnect.Tests
                 }
                 handled = top;
                 since = DateTime.Now;
-                top.BeginInvoke(new MethodInvoker(() => act(top)));
+                top.BeginInvoke(new MethodInvoker(() =>
+                {
+                    try
+                    {
+                        act(top);
+                    }
+                    catch (Exception error)
+                    {
+                        Messages.Add("UNEXPECTED " + error);
+                    }
+                }));
             }
             else if ((DateTime.Now - since).TotalSeconds > 10)
             {
@@ -93,12 +102,27 @@ namespace CrimpConnect.Tests
             });
         }
 
-        public void Dispose()
+        /// <summary>Runs the action, the steps answering its dialogs; fails when one was not seen.</summary>
+        public static Modal Run(Action action, params object[] steps)
         {
-            timer.Stop();
-            timer.Dispose();
-            Assert.DoesNotContain(Messages, m => m.StartsWith("UNEXPECTED"));
-            Assert.Empty(steps);
+            Modal modal = new Modal(steps);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                modal.timer.Stop();
+                modal.timer.Dispose();
+            }
+            modal.Check();
+            return modal;
+        }
+
+        private void Check()
+        {
+            string seen = string.Join(" | ", Messages);
+            Assert.False(seen.Contains("UNEXPECTED") || steps.Count > 0, steps.Count + " dialogs not seen; " + seen);
         }
     }
 
@@ -155,6 +179,24 @@ namespace CrimpConnect.Tests
             Properties.Settings.Default.historyPath = Dir + @"\History.xml";
             Properties.Settings.Default.parameterPath = Dir + @"\Settings.xml";
             File.WriteAllText(Path.Combine(Dir, "History.xml"), "<ArrayOfHistoryRecordClass />");
+            File.WriteAllText(Path.Combine(Dir, "Settings.xml"), "<ArrayOfSettingsClass />");
+        }
+
+        /// <summary>The device screen, shown, with the plugged tool's history read.</summary>
+        public static DeviceForm Open()
+        {
+            DeviceForm form = new DeviceForm(new ThemeReader());
+            form.Show();
+            UI.WaitFor(() => UI.Find<ListView>(form, "listView2").Items.Count > 0);
+            return form;
+        }
+
+        public static HistoryRecordCollection Records()
+        {
+            using (FileStream s = File.OpenRead(Path.Combine(Dir, "History.xml")))
+            {
+                return HistoryRecordCollection.LoadFromXML(s);
+            }
         }
 
         /// <summary>Logger.log throws once its file is left closed by a main window: start afresh.</summary>
@@ -162,6 +204,13 @@ namespace CrimpConnect.Tests
         {
             Logger.Close();
             File.Delete("logfile.txt");
+        }
+
+        /// <summary>A start of the program: one main window a process, as its log file wants.</summary>
+        public static MainApplicationForm Start()
+        {
+            EndLog();
+            return new MainApplicationForm();
         }
 
         public static int FreePort()
