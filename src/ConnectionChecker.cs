@@ -45,7 +45,6 @@ namespace CrimpConnect
 
         public void SaveNetOptions(SqlNetOptions netOptions)
         {
-            options = netOptions;
             Properties.Settings.Default.proxyUse = netOptions.proxyUse;
             Properties.Settings.Default.proxyDefault = netOptions.proxyDefault;
             Properties.Settings.Default.proxyAddress = netOptions.proxyAddress;
