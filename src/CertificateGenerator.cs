@@ -246,9 +246,9 @@ namespace CrimpConnect
                         {
                             r.addText("Certificat de fonctionnement", 80, 720, predefinedFont.csBold, 18, new pdfColor(predefinedColor.Black));
                             r.addText("Date du chantier", 80, 680, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
-                            r.addText(history.historydate, 185, 680, predefinedFont.csBold, 10, new pdfColor(predefinedColor.Black));
+                            r.addText(d, 185, 680, predefinedFont.csBold, 10, new pdfColor(predefinedColor.Black));
                             r.addText("Date du certificat", 80, 660, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
-                            r.addText(DateTime.Today.Date.ToShortDateString(), 185, 660, predefinedFont.csBold, 10, new pdfColor(predefinedColor.Black));
+                            r.addText(history.historydate, 185, 660, predefinedFont.csBold, 10, new pdfColor(predefinedColor.Black));
                         }
                         else if (CrimpConnect.Properties.Settings.Default.language.Contains("de"))
                         {

@@ -201,6 +201,7 @@ namespace CrimpConnect.Tests
                 Assert.Contains("Page 1/3", first);
                 string second = document.GetPage(2).Text;
                 Assert.Contains("Détail des sertissages", second);
+                Assert.Contains("Date du chantier" + new DateTime(2026, 11, 2).ToShortDateString() + "Date du certificat18/12/2026", second);
                 Assert.Contains("Température (°F/°C)", second);
                 Assert.Contains("5.51", second);
                 Assert.DoesNotContain("5.52", second);
@@ -268,6 +269,20 @@ namespace CrimpConnect.Tests
                 Assert.Equal(40, sets[1].Crimps_number);
                 Assert.Equal(3, sets[1].Time_Led);
             }
+        }
+
+        [Fact]
+        public void ToolSettingsAreEqualToATenthAndInWholeNumbers()
+        {
+            DeviceDocument tool = new DeviceDocument(), other = new DeviceDocument();
+            tool.mSettingsDoc.Battery_U_Cutoff = 16.52f;
+            other.mSettingsDoc.Battery_U_Cutoff = 16.58f;
+            Assert.True(tool.SettingsEquals(other));
+            other.mSettingsDoc.Battery_U_Cutoff = 16.62f;
+            Assert.False(tool.SettingsEquals(other));
+            other.mSettingsDoc.Battery_U_Cutoff = 16.52f;
+            other.mSettingsDoc.Time_Shutdown = 1;
+            Assert.False(tool.SettingsEquals(other));
         }
     }
 }
