@@ -272,22 +272,7 @@ namespace CrimpConnect
                 }
             }
             // update sql options
-            SqlNetConnector sqlNet;
-            if (sqlNetOptions.proxyUse)
-            {
-                if (sqlNetOptions.proxyDefault)
-                {
-                    sqlNet = new SqlNetConnector(sqlNetOptions.Username, sqlNetOptions.Password);
-                }
-                else
-                {
-                    sqlNet = new SqlNetConnector(sqlNetOptions.proxyAddress, sqlNetOptions.Username, sqlNetOptions.Password);
-                }
-            }
-            else
-            {
-                sqlNet = new SqlNetConnector();
-            }
+            SqlNetConnector sqlNet = ConnectionChecker.CreateConnector(sqlNetOptions);
             //check server status
             if (sqlNet.ConnectionAvailable("http://www.toolmaker.example/"))
             {

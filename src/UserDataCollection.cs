@@ -16,22 +16,6 @@ namespace CrimpConnect
 		{
 			return(List.Add(value));
 		}
-		public int IndexOf(UserDataClass value) 
-		{
-			return(List.IndexOf(value));
-		}
-		public void Insert(int index, UserDataClass value) 
-		{
-			List.Insert(index, value);
-		}
-		public void Remove(UserDataClass value) 
-		{
-			List.Remove(value);
-		}
-		public bool Contains(UserDataClass value) 
-		{
-			return(List.Contains(value));
-		}
 		public void SaveAsXML (Stream s) {
 			XmlSerializer serial = new XmlSerializer (this.GetType());
 			serial.Serialize (s,this);
