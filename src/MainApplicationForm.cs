@@ -272,7 +272,22 @@ namespace CrimpConnect
                 }
             }
             // update sql options
-            SqlNetConnector sqlNet = ConnectionChecker.CreateConnector(sqlNetOptions);
+            SqlNetConnector sqlNet;
+            if (sqlNetOptions.proxyUse)
+            {
+                if (sqlNetOptions.proxyDefault)
+                {
+                    sqlNet = new SqlNetConnector(sqlNetOptions.Username, sqlNetOptions.Password);
+                }
+                else
+                {
+                    sqlNet = new SqlNetConnector(sqlNetOptions.proxyAddress, sqlNetOptions.Username, sqlNetOptions.Password);
+                }
+            }
+            else
+            {
+                sqlNet = new SqlNetConnector();
+            }
             //check server status
             if (sqlNet.ConnectionAvailable("http://www.toolmaker.example/"))
             {

@@ -26,11 +26,7 @@ namespace CrimpConnect
                 mHistoric = historic;
                 
                 /* Affichage de la liste en fonction des checkbox cochées */
-                if (checkBox1.Checked) {
-                    UpdateHistoryList(mHistoric.GetUnConformityHistory(0));
-                } else {
-                    UpdateHistoryList(mHistoric);
-                }
+                OnShowOnlyCalibration(this, EventArgs.Empty);
                 
                 int total = mHistoric.Count;
                 int conform = mHistoric.GetConformityHistory(0).Count;

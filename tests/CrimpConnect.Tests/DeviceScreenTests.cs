@@ -89,6 +89,12 @@ namespace CrimpConnect.Tests
                 Assert.Equal(3, cycles.Items.Count);
                 UI.Find<CheckBox>(form, "checkBox1").Checked = true;
                 Assert.Equal("Calibration", cycles.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+
+                File.Delete(Env.ToolFile);
+                UI.WaitFor(() => cycles.Items.Count == 0);
+                Env.Plug();
+                UI.WaitFor(() => cycles.Items.Count > 0);
+                Assert.Equal("Calibration", cycles.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
             }
         }
 

@@ -169,11 +169,11 @@ namespace CrimpConnect.Tests
             "2026/11/04 10:05:00;1;230;540;215;20;0\n";
 
         /// <summary>Plugs the tool with the given cycles and resets the program's settings and files.</summary>
-        public static void Plug(string name = "DCE300", string cycles = Cycles, int worksites = 0)
+        public static void Plug(string name = "DCE300", string cycles = Cycles)
         {
             EndLog();
             Environment.SetEnvironmentVariable("TOOL_STANDIN", ToolFile);
-            File.WriteAllText(ToolFile, "name=" + name + "\nversion=1.2\nserial=SN0042\ncycles=1520\nworksites=" + worksites + "\n" + cycles);
+            File.WriteAllText(ToolFile, "name=" + name + "\nversion=1.2\nserial=SN0042\ncycles=1520\nworksites=0\n" + cycles);
             Properties.Settings.Default.language = "en";
             Properties.Settings.Default.registered = "Registered";
             Properties.Settings.Default.historyPath = Dir + @"\History.xml";

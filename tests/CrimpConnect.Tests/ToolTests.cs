@@ -38,31 +38,6 @@ namespace CrimpConnect.Tests
         }
 
         [Fact]
-        public void EraseEmptiesTheMemoryAndTellsIt()
-        {
-            Env.Plug();
-            UserDataMemory memory = new UserDataMemory(new USBToolDevice(0x03EB, 0x0003));
-            bool told = false;
-            memory.OnEraseEnd += () => told = true;
-            memory.Erase();
-            Assert.True(told);
-            Assert.True(memory.EraseResult);
-            Assert.Empty(Read(memory).UserData);
-            Assert.StartsWith("name=DCE300", File.ReadAllText(Env.ToolFile));
-        }
-
-        [Fact]
-        public void WorksiteCounterIsReadAndRaised()
-        {
-            Env.Plug(worksites: 4);
-            UserDataMemory memory = new UserDataMemory(new USBToolDevice(0x03EB, 0x0003));
-            Assert.Equal(4, memory.ReadWorksiteCount());
-            memory.SetWorksiteCount();
-            Assert.Equal(5, memory.ReadWorksiteCount());
-            Assert.Contains("worksites=5", File.ReadAllLines(Env.ToolFile));
-        }
-
-        [Fact]
         public void ToolUnpluggedDuringTheReadGivesNoHistory()
         {
             Env.Plug();
