@@ -792,17 +792,32 @@ namespace CrimpConnect
                     else if (CrimpConnect.Properties.Settings.Default.language.Contains("de"))
                     {
                         worksheet.Cells[25, 0].Value = "Zyklusnummer";
-                        worksheet.Cells[25, 1].Value = "Compliance";
+                        worksheet.Cells[25, 1].Value = "Datum";
+                        worksheet.Cells[25, 2].Value = "Compliance";
+                        worksheet.Cells[25, 3].Value = "Strom";
+                        worksheet.Cells[25, 4].Value = "Kraft";
+                        worksheet.Cells[25, 5].Value = "Batterie";
+                        worksheet.Cells[25, 6].Value = "Temperatur";
                     }
                     else if (CrimpConnect.Properties.Settings.Default.language.Contains("it"))
                     {
                         worksheet.Cells[25, 0].Value = "Numero di cicli";
-                        worksheet.Cells[25, 1].Value = "Compliance";
+                        worksheet.Cells[25, 1].Value = "Data";
+                        worksheet.Cells[25, 2].Value = "Compliance";
+                        worksheet.Cells[25, 3].Value = "Corrente";
+                        worksheet.Cells[25, 4].Value = "Forza";
+                        worksheet.Cells[25, 5].Value = "Batteria";
+                        worksheet.Cells[25, 6].Value = "Temperatura";
                     }
                     else if (CrimpConnect.Properties.Settings.Default.language.Contains("es"))
                     {
                         worksheet.Cells[25, 0].Value = "Número de ciclos";
-                        worksheet.Cells[25, 1].Value = "Cumplimiento";
+                        worksheet.Cells[25, 1].Value = "Fecha";
+                        worksheet.Cells[25, 2].Value = "Cumplimiento";
+                        worksheet.Cells[25, 3].Value = "Corriente";
+                        worksheet.Cells[25, 4].Value = "Fuerza";
+                        worksheet.Cells[25, 5].Value = "Batería";
+                        worksheet.Cells[25, 6].Value = "Temperatura";
                     }
                     else
                     {

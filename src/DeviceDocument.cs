@@ -45,9 +45,12 @@ namespace CrimpConnect
 
         public int[] GetVersionIDs()
         {
-            string[] s = this.mVersion.Split('.');
+            string[] s = (this.mVersion + ".").Split('.');
+            int major, minor;
+            int.TryParse(s[0], out major);
+            int.TryParse(s[1], out minor);
 
-            int[] versions = { int.Parse(s[0]), int.Parse(s[1]) };
+            int[] versions = { major, minor };
             return versions;
         }
 

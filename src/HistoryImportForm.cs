@@ -135,7 +135,7 @@ namespace CrimpConnect {
                     lvi.SubItems.Add((h.fmax / 100.0).ToString());
                 }
                 listView1.Items.Add(lvi);
-                monthCalendar1.AddBoldedDate(h.datetime);
+                monthCalendar1.AddBoldedDate(h.datetime.ToLocalTime());
             }
         }
 
@@ -243,8 +243,9 @@ namespace CrimpConnect {
                     for (int i = 0; i < 7; i++) {
                         textBox1.AppendText(s[i] + "\r\n");
                     }
-                    textBox1.AppendText(s[7].Substring(0, s[7].Length - 1));
+                    textBox1.AppendText(s[7]);
                     textBox1.SelectionStart = textBox1.Text.Length;
+                    e.Handled = true;
                     textBox1.ScrollToCaret();
                     if (CrimpConnect.Properties.Settings.Default.language.Contains("fr")) {
                         MessageBox.Show("Vous pouvez renseigner 8 lignes au maximum.", "Remarques", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -305,7 +306,7 @@ namespace CrimpConnect {
             Size msz = monthCalendar1.SingleMonthSize;
             int d = 3;
             if (msz.Width != 0) {
-                d = (sz.Width - 32) / msz.Width;
+                d = Math.Max(1, (sz.Width - 32) / msz.Width);
             }
             monthCalendar1.Width = sz.Width - 32;
             monthCalendar1.SetCalendarDimensions(d, 1);
@@ -355,7 +356,7 @@ namespace CrimpConnect {
             Size msz = monthCalendar1.SingleMonthSize;
             int d = 3;
             if (msz.Width != 0) {
-                d = (sz.Width - 32) / msz.Width;
+                d = Math.Max(1, (sz.Width - 32) / msz.Width);
             }
             monthCalendar1.Width = sz.Width - 32;
             monthCalendar1.SetCalendarDimensions(d, 1);
@@ -467,7 +468,7 @@ namespace CrimpConnect {
                 selectedDates.Start = startDate;
                 selectedDates.End = endDate;
                 for (int i = 0; i < history.Count; i++) {
-                    if ((history[i].datetime.Date >= startDate.Date) && (history[i].datetime.Date <= endDate.Date)) {
+                    if ((history[i].datetime.ToLocalTime().Date >= startDate.Date) && (history[i].datetime.ToLocalTime().Date <= endDate.Date)) {
                         listView1.Items[i].Checked = true;
                     } else {
                         listView1.Items[i].Checked = false;

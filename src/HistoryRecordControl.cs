@@ -27,6 +27,10 @@ namespace CrimpConnect
             }
             catch
             {
+                if (this.historyCollection == null)
+                {
+                    this.historyCollection = new HistoryRecordCollection();
+                }
             }
         }
         private void UpdateRecordList()
@@ -54,7 +58,7 @@ namespace CrimpConnect
             try
             {
                 this.historyCollection.Add(historyRecord);
-                FileStream s = new System.IO.FileStream(hpath, System.IO.FileMode.Truncate);
+                FileStream s = new System.IO.FileStream(hpath, System.IO.FileMode.Create);
                 this.historyCollection.SaveAsXML(s);
                 s.Close();
             }
@@ -79,7 +83,7 @@ namespace CrimpConnect
                 if (index < this.historyCollection.Count)
                 {
                     this.historyCollection.RemoveAt(index);
-                    FileStream s = new System.IO.FileStream(hpath, System.IO.FileMode.Truncate);
+                    FileStream s = new System.IO.FileStream(hpath, System.IO.FileMode.Create);
                     this.historyCollection.SaveAsXML(s);
                     s.Close();
                 }

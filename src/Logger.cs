@@ -22,11 +22,12 @@ namespace CrimpConnect
             if (logfile != null)
             {
                 logfile.Close();
+                logfile = null;
             }
         }
         public static void log(string tolog)
         {
-            if (File.Exists("logfile.txt"))
+            if (logfile != null && File.Exists("logfile.txt"))
             {
                 logfile.WriteLine(DateTime.Now);
                 logfile.WriteLine(tolog);

@@ -27,7 +27,7 @@ namespace CrimpConnect
                     m_inifile = null;
                     try
                     {
-                        m_inifile = new StreamReader("CrimpConnect.ini");
+                        m_inifile = new StreamReader(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + @"\CrimpConnect.ini");
                         if (m_inifile != null)
                         {
                             if (!m_inifile.EndOfStream)
@@ -36,7 +36,7 @@ namespace CrimpConnect
                                 line = m_inifile.ReadLine();
                                 if (line.Equals("[InstallSettings]"))
                                 {
-                                    val = m_inifile.ReadLine();
+                                    val = m_inifile.ReadLine() ?? "";
                                     if (val.Contains("Language=") && val.Length-2 > 0)
                                     {
                                         val = val.Substring(val.Length-2, 2);

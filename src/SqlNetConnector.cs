@@ -321,7 +321,7 @@ namespace CrimpConnect
 			SettingsCollection col = new SettingsCollection();
 			col.Add(doc);
 			
-			FileStream fs = new FileStream(GetPath()+"\\tmp.xml", System.IO.FileMode.Truncate); 
+			FileStream fs = new FileStream(GetPath()+"\\tmp.xml", System.IO.FileMode.Create); 
 			col.SaveAsXML(fs);
 			fs.Close();
 			
@@ -336,7 +336,7 @@ namespace CrimpConnect
             SettingsCollection col = new SettingsCollection();
             col.Add(doc);
             FileStream fs = new FileStream(GetPath()+"\\tmp.xml",
-System.IO. FileMode.Truncate);
+System.IO. FileMode.Create);
             col.SaveAsXML(fs);fs.Close();
             System.Data.DataSet ds = new
 DataSet();ds.ReadXml(GetPath()+"\\tmp.xml");
@@ -350,7 +350,7 @@ PostXml(serverName+serverPath+"ToolSetChangeSQL.php",strDoc);
 
 		public bool SerialExistFromSql(string id)
 		{
-			string strret = Post(serverName+serverPath+"existIDfromSQL.php", "id="+id);
+			string strret = Post(serverName+serverPath+"existIDfromSQL.php", "id="+Uri.EscapeDataString(id));
 			if(strret != "Failed\n")
 			{
 				return true;
@@ -360,7 +360,7 @@ PostXml(serverName+serverPath+"ToolSetChangeSQL.php",strDoc);
 
 		public bool NewToolToSql(string id, string name, string version)
 		{
-			string strret = Post(serverName+serverPath+"NewUserToSQL.php", "id="+id+"&name="+name+"&ver="+version);
+			string strret = Post(serverName+serverPath+"NewUserToSQL.php", "id="+Uri.EscapeDataString(id)+"&name="+Uri.EscapeDataString(name)+"&ver="+Uri.EscapeDataString(version));
 			if(strret != "Failed\n")
 			{
 				return true;
@@ -372,7 +372,7 @@ PostXml(serverName+serverPath+"ToolSetChangeSQL.php",strDoc);
 		{			
 			if (this.ConnectionAvailable(serverName))
 			{
-				string code = Post(serverName + serverPath + "GetEncrypted.php", "login=" + login);
+				string code = Post(serverName + serverPath + "GetEncrypted.php", "login=" + Uri.EscapeDataString(login));
 				return code;
 			}
 			else

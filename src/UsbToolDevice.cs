@@ -37,7 +37,7 @@ namespace CrimpConnect
 
             System.Threading.Thread.Sleep(1000);
 
-            var devicesFiltered = loader.GetDevices(0x03EB, 0x0003);
+            var devicesFiltered = loader.GetDevices(vid, pid);
 
             // recherche le périphérique ayant pour identifiant usb les champs VID et PID
             foreach (var dev in devicesFiltered)

@@ -116,7 +116,7 @@ namespace CrimpConnect
 
 
 
-            if (new Guid((string)instance["ClassGuid"]) == GUID_DEVCLASS_USB)
+            if (instance["ClassGuid"] != null && new Guid((string)instance["ClassGuid"]) == GUID_DEVCLASS_USB)
             {
                 var device = instance.Properties["DeviceID"].Value.ToString();
 
@@ -153,7 +153,7 @@ namespace CrimpConnect
 
             
             
-            if (new Guid( (string)instance["ClassGuid"] ) == GUID_DEVCLASS_USB )
+            if (instance["ClassGuid"] != null && new Guid( (string)instance["ClassGuid"] ) == GUID_DEVCLASS_USB )
             {
                 var device = instance.Properties["DeviceID"].Value.ToString();
 

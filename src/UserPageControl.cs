@@ -50,6 +50,7 @@ namespace CrimpConnect
                 this.groupBoxConformity.Enabled = false;
                 this.checkBox1.Enabled = false;
                 this.listView2.Enabled = false;
+                mHistoric = new HistoryCollection();
                 UpdateHistoryList(null);
             }
         }
@@ -152,6 +153,7 @@ namespace CrimpConnect
             this.groupBoxConformity.Enabled = false;
             this.checkBox1.Enabled = false;
             this.listView2.Enabled = false;
+            mHistoric = new HistoryCollection();
             UpdateHistoryList(null);
         }
 

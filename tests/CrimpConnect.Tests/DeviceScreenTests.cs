@@ -120,6 +120,7 @@ namespace CrimpConnect.Tests
             Env.Plug();
             File.WriteAllText(Path.Combine(Env.Dir, "SettingsWorksite.xml"), "<ArrayOfWorksiteClass><WorksiteClass><title>Bridge</title></WorksiteClass></ArrayOfWorksiteClass>");
             File.WriteAllText(Path.Combine(Env.Dir, "SettingsUsers.xml"), "<ArrayOfUserDataClass><UserDataClass><firstname>Ann</firstname><lastname>Smith</lastname></UserDataClass></ArrayOfUserDataClass>");
+            File.Delete(Path.Combine(Env.Dir, "History.xml"));
             using (DeviceForm form = Env.Open())
             {
                 Modal modal = Press(form, "OnImport", Modal.Dialog<HistoryImportForm>(d =>
@@ -134,10 +135,12 @@ namespace CrimpConnect.Tests
                     UI.Call(d, "OnDateDown", calendar, new MouseEventArgs(MouseButtons.Left, 1, DayAt(calendar, 2).X, DayAt(calendar, 2).Y, 0));
                     UI.Call(d, "OnDateMove", calendar, new MouseEventArgs(MouseButtons.Left, 1, DayAt(calendar, 3).X, DayAt(calendar, 3).Y, 0));
                     UI.Call(d, "OnDateUp", calendar, new MouseEventArgs(MouseButtons.Left, 1, DayAt(calendar, 3).X, DayAt(calendar, 3).Y, 0));
-                    UI.Find<TextBox>(d, "textBox1").Text = "Pier 4\r\nDry weather";
+                    TextBox remarks = UI.Find<TextBox>(d, "textBox1");
+                    remarks.Text = "Pier 4\r\nDry weather\r\n\r\n\r\n\r\n\r\n\r\nEnd\r\n";
+                    UI.Call(d, "OnKeyPressed", remarks, new KeyPressEventArgs('x'));
                     UI.Click(d, "button2");
-                }), Modal.Message(DialogResult.OK), Modal.Message(DialogResult.OK), Modal.Message(DialogResult.OK));
-                Assert.Equal(new[] { "Please select a existing work site or create new one.", "Please select a existing user or create new one.", "No cycles selected.\r\nPlease select cycles from the calendar or list." }, modal.Messages);
+                }), Modal.Message(DialogResult.OK), Modal.Message(DialogResult.OK), Modal.Message(DialogResult.OK), Modal.Message(DialogResult.OK));
+                Assert.Equal(new[] { "Please select a existing work site or create new one.", "Please select a existing user or create new one.", "No cycles selected.\r\nPlease select cycles from the calendar or list.", "You can fill in 8 lines maximum." }, modal.Messages);
                 Assert.Equal("1", Text(form, "toolWorksites"));
                 Assert.Equal("Bridge", UI.Find<ListView>(form, "listView1").Items.Cast<ListViewItem>().Single().Text);
             }
@@ -147,7 +150,7 @@ namespace CrimpConnect.Tests
             Assert.Equal(3, record.historic.Count);
             Assert.Equal(1, record.nb_conform);
             Assert.Equal("DCE300 SN0042 1520", record.toolName + " " + record.toolID + " " + record.nb_tool);
-            Assert.Equal(new[] { "Pier 4", "Dry weather", "", "" }, record.remarks.Take(4));
+            Assert.Equal(new[] { "Pier 4", "Dry weather", "", "", "", "", "", "End" }, record.remarks);
             Assert.Contains("worksites=1", File.ReadAllLines(Env.ToolFile));
         }
 
@@ -222,6 +225,7 @@ namespace CrimpConnect.Tests
             Save(Record("Bridge", 4));
             string xls = Path.Combine(Path.GetTempPath(), "export-test.xls");
             File.Delete(xls);
+            Properties.Settings.Default.language = "de";
             using (DeviceForm form = Env.Open())
             {
                 Press(form, "OnExport", Modal.SaveAs(xls));
@@ -234,8 +238,9 @@ namespace CrimpConnect.Tests
                 Assert.Equal("1.2", sheet.GetRow(5).GetCell(1).StringCellValue);
                 Assert.Equal(1520, sheet.GetRow(6).GetCell(1).NumericCellValue);
                 Assert.Equal(4, sheet.GetRow(19).GetCell(1).NumericCellValue);
+                Assert.Equal("Zyklusnummer Datum Compliance Strom Kraft Batterie Temperatur", string.Join(" ", sheet.GetRow(25).Cells.Select(c => c.StringCellValue)));
                 Assert.Equal("4", sheet.GetRow(29).GetCell(0).StringCellValue);
-                Assert.Equal("NO", sheet.GetRow(29).GetCell(2).StringCellValue);
+                Assert.Equal("NEIN", sheet.GetRow(29).GetCell(2).StringCellValue);
                 Assert.Equal(5.23, sheet.GetRow(29).GetCell(4).NumericCellValue);
                 Assert.Null(sheet.GetRow(30));
             }
@@ -278,9 +283,10 @@ namespace CrimpConnect.Tests
         }
 
         [Fact]
-        public void ToolSettingsAreEqualToATenthAndInWholeNumbers()
+        public void ToolDocumentComparesSettingsToATenthAndReadsItsVersion()
         {
             DeviceDocument tool = new DeviceDocument(), other = new DeviceDocument();
+            Assert.Equal(new[] { 0, 0 }, tool.GetVersionIDs());
             tool.mSettingsDoc.Battery_U_Cutoff = 16.52f;
             other.mSettingsDoc.Battery_U_Cutoff = 16.58f;
             Assert.True(tool.SettingsEquals(other));

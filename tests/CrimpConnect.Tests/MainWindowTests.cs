@@ -15,7 +15,7 @@ namespace CrimpConnect.Tests
         {
             Env.Plug();
             Properties.Settings.Default.language = "";
-            File.WriteAllText("CrimpConnect.ini", "[InstallSettings]\r\nLanguage=de\r\n");
+            File.WriteAllText(Path.Combine(Env.Dir, "CrimpConnect.ini"), "[InstallSettings]\r\nLanguage=de\r\n");
             Form child = null;
             FormWindowState state = FormWindowState.Normal;
             System.Drawing.Color strip = System.Drawing.Color.Empty;
@@ -44,6 +44,7 @@ namespace CrimpConnect.Tests
             thread.Start();
             thread.Join();
             Assert.Null(failure);
+            Logger.log("after the main window closed its log");
             Env.EndLog();
             Assert.Equal("de", Properties.Settings.Default.language);
             Assert.IsType<DeviceForm>(child);

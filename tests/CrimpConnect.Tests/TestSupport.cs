@@ -199,7 +199,7 @@ namespace CrimpConnect.Tests
             }
         }
 
-        /// <summary>Logger.log throws once its file is left closed by a main window: start afresh.</summary>
+        /// <summary>Closes the log that a main window opened and removes its file: each start begins afresh.</summary>
         public static void EndLog()
         {
             Logger.Close();
