@@ -173,11 +173,11 @@ namespace CrimpConnect
             }
                 if (historic != null)
                 {
-                    foreach (HistoryClass sotck in historic)
+                    foreach (HistoryClass cycle in historic)
                     {
-                        DateTime time = sotck.datetime.ToLocalTime();
+                        DateTime time = cycle.datetime.ToLocalTime();
                         ListViewItem history = new ListViewItem(time.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture));
-                        if (sotck.crimp_state == 0)
+                        if (cycle.crimp_state == 0)
                         {
                             if (CrimpConnect.Properties.Settings.Default.language.Contains("fr"))
                             {
@@ -203,7 +203,7 @@ namespace CrimpConnect
                             history.SubItems[history.SubItems.Count - 1].ForeColor = Color.DarkGreen;
                         }
                         else
-                            if (sotck.warning == 0xAA)
+                            if (cycle.warning == 0xAA)
                             {
                                 if (CrimpConnect.Properties.Settings.Default.language.Contains("fr"))
                                 {
@@ -257,12 +257,12 @@ namespace CrimpConnect
 
                         if (showforce)
                         {
-                            history.SubItems.Add(((double)sotck.fmax / 100).ToString());
+                            history.SubItems.Add(((double)cycle.fmax / 100).ToString());
                         }
-                        history.SubItems.Add(((double)sotck.imax / 10).ToString());
-                        history.SubItems.Add(((double)sotck.vbat / 10).ToString());
-                        int temp = (int)((double)sotck.tbat * 1.8) + 32;
-                        history.SubItems.Add(temp.ToString() + " / " + sotck.tbat.ToString());
+                        history.SubItems.Add(((double)cycle.imax / 10).ToString());
+                        history.SubItems.Add(((double)cycle.vbat / 10).ToString());
+                        int temp = (int)((double)cycle.tbat * 1.8) + 32;
+                        history.SubItems.Add(temp.ToString() + " / " + cycle.tbat.ToString());
                         listView2.Items.Add(history);
                     }
                 }
