@@ -261,7 +261,7 @@ namespace CrimpConnect
                         }
                         history.SubItems.Add(((double)cycle.imax / 10).ToString());
                         history.SubItems.Add(((double)cycle.vbat / 10).ToString());
-                        int temp = (int)((double)cycle.tbat * 1.8) + 32;
+                        int temp = (int)(cycle.tbat * 1.8) + 32;
                         history.SubItems.Add(temp.ToString() + " / " + cycle.tbat.ToString());
                         listView2.Items.Add(history);
                     }
