@@ -42,7 +42,7 @@ namespace CrimpConnect
         public void Read()
         {
             // Conditionne pour bloquer la petite boite IHM si en cours de lecture
-            isReadRunnning = true;
+            isReadRunning = true;
 
             // On démarre le thread de lecture
             UsbReadMemory.Read();
@@ -96,7 +96,7 @@ namespace CrimpConnect
         /// <summary>
         /// Détection si la lecture est en cours
         /// </summary>
-        public  Boolean isReadRunnning = false;
+        public  Boolean isReadRunning = false;
 
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace CrimpConnect
                 UserData = e.Result;
             }
 
-            isReadRunnning = false;
+            isReadRunning = false;
             OnReadEnd();
         }
 

@@ -34,7 +34,7 @@ namespace CrimpConnect.Tests
             Assert.Equal(217, memory.UserData[1].vbat);
             Assert.Equal(22, memory.UserData[1].tbat);
             Assert.Equal(0xAA, memory.UserData[2].warning);
-            Assert.False(memory.isReadRunnning);
+            Assert.False(memory.isReadRunning);
         }
 
         [Fact]
