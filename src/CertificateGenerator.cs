@@ -830,10 +830,10 @@ namespace CrimpConnect
                         worksheet.Cells[25, 6].Value = "Temperature";
                     }
                     int r = 26;
-                    int coun = 0;
+                    int number = 0;
                     foreach (HistoryClass s in history.historic)
                     {
-                        coun++;
+                        number++;
                         string comp = "";
                         if (s.crimp_state == 0)
                         {
@@ -862,7 +862,7 @@ namespace CrimpConnect
                                 comp = "NO";
                         }
 
-                        worksheet.Cells[r, 0].Value = coun.ToString();
+                        worksheet.Cells[r, 0].Value = number.ToString();
                         worksheet.Cells[r, 1].Value = string.Format("{0}", s.datetime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
                         worksheet.Cells[r, 2].Value = comp;
