@@ -13,7 +13,7 @@ namespace CrimpConnect
     {
         public static string CreateCertificate(DeviceDocument ToolDoc, HistoryRecordClass history)
         {
-            UserDataClass users = history.user;
+            UserDataClass user = history.user;
 
             string name = history.toolName;
             showforce = true;
@@ -87,35 +87,35 @@ namespace CrimpConnect
                 }
 
                 if (CrimpConnect.Properties.Settings.Default.language.Contains("fr"))
-                    myfirstpage.addText("Opérateur: " + users.firstname + " " + users.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Opérateur: " + user.firstname + " " + user.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
                 else if (CrimpConnect.Properties.Settings.Default.language.Contains("de"))
-                    myfirstpage.addText("Opérateur: " + users.firstname + " " + users.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Opérateur: " + user.firstname + " " + user.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
                 else if (CrimpConnect.Properties.Settings.Default.language.Contains("it"))
-                    myfirstpage.addText("Opérateur: " + users.firstname + " " + users.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Opérateur: " + user.firstname + " " + user.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
                 else if (CrimpConnect.Properties.Settings.Default.language.Contains("es"))
-                    myfirstpage.addText("Opérateur: " + users.firstname + " " + users.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Opérateur: " + user.firstname + " " + user.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
                 else
-                    myfirstpage.addText("Operator: " + users.firstname + " " + users.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Operator: " + user.firstname + " " + user.lastname, 80, 600, predefinedFont.csBold, 14, new pdfColor(predefinedColor.Black));
 
-                myfirstpage.addText(users.company, 80, 570, predefinedFont.csBold, 10, new pdfColor(predefinedColor.Black));
-                myfirstpage.addText(users.company_address1, 80, 550, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                myfirstpage.addText(user.company, 80, 570, predefinedFont.csBold, 10, new pdfColor(predefinedColor.Black));
+                myfirstpage.addText(user.company_address1, 80, 550, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
 
-                string csz = users.company_zip + " " + users.company_city;
-                if (users.company_country != "")
-                    csz += " - " + users.company_country;
+                string csz = user.company_zip + " " + user.company_city;
+                if (user.company_country != "")
+                    csz += " - " + user.company_country;
                 myfirstpage.addText(csz, 80, 530, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
-                myfirstpage.addText("mail: " + users.mail, 80, 510, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                myfirstpage.addText("mail: " + user.mail, 80, 510, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
 
                 if (CrimpConnect.Properties.Settings.Default.language.Contains("fr"))
-                    myfirstpage.addText("téléphone: " + users.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("téléphone: " + user.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
                 else if (CrimpConnect.Properties.Settings.Default.language.Contains("de"))
-                    myfirstpage.addText("Telefone: " + users.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Telefone: " + user.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
                 else if (CrimpConnect.Properties.Settings.Default.language.Contains("it"))
-                    myfirstpage.addText("Telefono: " + users.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Telefono: " + user.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
                 else if (CrimpConnect.Properties.Settings.Default.language.Contains("es"))
-                    myfirstpage.addText("Teléfono: " + users.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("Teléfono: " + user.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
                 else
-                    myfirstpage.addText("phone: " + users.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
+                    myfirstpage.addText("phone: " + user.phone, 80, 490, predefinedFont.csRoman, 10, new pdfColor(predefinedColor.Black));
 
                 myfirstpage.addTable(CreateTableTool(history), 300, 580);
 
