@@ -117,24 +117,24 @@ namespace CrimpConnect
 			ServicePointManager.Expect100Continue = false;
 			try
 			{
-				HttpWebRequest reqFP = (HttpWebRequest) HttpWebRequest.Create(strServer);
+				HttpWebRequest httpReq = (HttpWebRequest) HttpWebRequest.Create(strServer);
                 if (hasProxy)
                 {
-                    reqFP.Proxy = proxy;
+                    httpReq.Proxy = proxy;
                 }
 
-				HttpWebResponse rspFP = (HttpWebResponse) reqFP.GetResponse();
+				HttpWebResponse httpRsp = (HttpWebResponse) httpReq.GetResponse();
 
-				if (HttpStatusCode.OK == rspFP.StatusCode)
+				if (HttpStatusCode.OK == httpRsp.StatusCode)
 				{
 					// HTTP = 200 - Internet connection available, server online
-					rspFP.Close();
+					httpRsp.Close();
 					return true;
 				}
 				else
 				{
 					// Other status - Server or connection not available
-					rspFP.Close();
+					httpRsp.Close();
 					return false;
 				}
 			}
