@@ -111,8 +111,7 @@ namespace CrimpConnect
             dlg.SetOptions(GetNetOptions());
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                SqlNetOptions options = new SqlNetOptions();
-                options = dlg.GetProxyOptions();
+                SqlNetOptions options = dlg.GetProxyOptions();
                 Logger.log("MainApplicationForm: user dialog select sqlNetOptions in OnOptionsConnectionDB");
                 Properties.Settings.Default.proxyUse = options.proxyUse;
                 Properties.Settings.Default.proxyDefault = options.proxyDefault;
@@ -257,8 +256,7 @@ namespace CrimpConnect
         }
         private void RegisterUser()
         {
-            SqlNetOptions sqlNetOptions = new SqlNetOptions();
-            sqlNetOptions = GetNetOptions();
+            SqlNetOptions sqlNetOptions = GetNetOptions();
             ConnectionChecker connectionchecker = new ConnectionChecker(sqlNetOptions);
             if (!connectionchecker.CheckConnection())
             {
