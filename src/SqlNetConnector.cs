@@ -55,9 +55,7 @@ namespace CrimpConnect
         #endregion constructor
         private string GetPath()
         {
-            string filepath;
-
-            filepath = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
+            string filepath = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             return Path.GetDirectoryName(filepath);
  
         }
@@ -82,8 +80,7 @@ namespace CrimpConnect
 
         public void SetDataBaseOptions()
         {
-            string[] op = new string[2];
-            op = ReadDataBaseOptions();
+            string[] op = ReadDataBaseOptions();
             if (op == null)
             {
                 return;
@@ -236,7 +233,6 @@ namespace CrimpConnect
 
 		public object GetXMLfromSQL(string objectType)
 		{
-			object retVal;
 			try
 			{
 				ServicePointManager.Expect100Continue = false;
@@ -273,11 +269,9 @@ namespace CrimpConnect
 				fout.WriteLine("<?xml version=\"1.0\"?>");
 				if (objectType == "ToolSetCollection")
 				{
-					SettingsCollection doc = new SettingsCollection();
-					doc = SettingsCollection.LoadFromXML(xmlMemStream);
+					SettingsCollection doc = SettingsCollection.LoadFromXML(xmlMemStream);
 					xmlMemStream.Close();
-					retVal = doc; 
-					return retVal;
+					return doc;
 				}
 				xmlMemStream.Close();
 				return null;
@@ -474,11 +468,9 @@ PostXml(serverName+serverPath+"ToolSetChangeSQL.php",strDoc);
 				DialogResult result1 = MessageBox.Show(query, "Confirmation", MessageBoxButtons.YesNo,
 					MessageBoxIcon.Question);
 
-				SettingsCollection col = new SettingsCollection();
-
 				if (result1 == DialogResult.Yes)
 				{
-					col = (SettingsCollection)GetXMLfromSQL("ToolSetCollection");
+					SettingsCollection col = (SettingsCollection)GetXMLfromSQL("ToolSetCollection");
 					if (col != null)
 					{
                     FileStream fs = new FileStream(Properties.Settings.Default.parameterPath, FileMode.Truncate);
