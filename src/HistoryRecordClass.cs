@@ -86,12 +86,10 @@ namespace CrimpConnect
         //load XML
         protected static HistoryRecordClass LoadFromXML(System.IO.Stream s, System.Type t)
         {
-            XmlSerializer serializer;
-            serializer = new XmlSerializer(t);
+            XmlSerializer serializer = new XmlSerializer(t);
             try
             {
-                HistoryRecordClass obj = (HistoryRecordClass)serializer.Deserialize(s);
-                return obj;
+                return (HistoryRecordClass)serializer.Deserialize(s);
             }
             catch
             {

@@ -39,8 +39,7 @@ namespace CrimpConnect
         }
         public void SaveAsXML(System.IO.Stream s)
         {
-            XmlSerializer serializer;
-            serializer = new XmlSerializer(this.GetType());
+            XmlSerializer serializer = new XmlSerializer(this.GetType());
             serializer.Serialize(s, this);
         }
         public static HistoryRecordCollection LoadFromXML(System.IO.Stream s)
@@ -49,12 +48,10 @@ namespace CrimpConnect
         }
         protected static HistoryRecordCollection LoadFromXML(System.IO.Stream s, System.Type t)
         {
-            XmlSerializer serializer;
-            serializer = new XmlSerializer(t);
+            XmlSerializer serializer = new XmlSerializer(t);
             try
             {
-                HistoryRecordCollection list = (HistoryRecordCollection)serializer.Deserialize(s);
-                return list;
+                return (HistoryRecordCollection)serializer.Deserialize(s);
             }
             catch
             {
