@@ -23,8 +23,7 @@ namespace CrimpConnect
             {
                 try
                 {
-                    StreamReader m_inifile;
-                    m_inifile = null;
+                    StreamReader m_inifile = null;
                     try
                     {
                         m_inifile = new StreamReader(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + @"\CrimpConnect.ini");
@@ -32,8 +31,7 @@ namespace CrimpConnect
                         {
                             if (!m_inifile.EndOfStream)
                             {
-                                string line;
-                                line = m_inifile.ReadLine();
+                                string line = m_inifile.ReadLine();
                                 if (line.Equals("[InstallSettings]"))
                                 {
                                     val = m_inifile.ReadLine() ?? "";
