@@ -64,9 +64,7 @@ namespace CrimpConnect {
             fs.Close();
             if (users != null) {
                 if (users.Count > 0) {
-                    if (users.Count > 0) {
-                        comboBox2.Items.AddRange(users.GetUserNames());
-                    }
+                    comboBox2.Items.AddRange(users.GetUserNames());
                 }
             } else {
                 users = new UserDataCollection();
